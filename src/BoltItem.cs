@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class BoltItem : MonoBehaviour
+{
+    public int price;
+    public float barValue;
+}

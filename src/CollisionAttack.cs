@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CollisionAttack : MonoBehaviour
+{
+  public float attack;
+}
