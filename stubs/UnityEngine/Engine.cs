@@ -154,10 +154,18 @@ namespace UnityEngine
             return methods[(type, name, parameters)] = found;
         }
 
+        // as in Unity, an exception in a message is logged and the frame goes on
         internal static void Send(Behaviour target, string message, object argument = null)
         {
             object[] args = argument == null ? Array.Empty<object>() : new[] { argument };
-            Method(target.GetType(), message, args.Length)?.Invoke(target, BindingFlags.DoNotWrapExceptions, null, args, null);
+            try
+            {
+                Method(target.GetType(), message, args.Length)?.Invoke(target, BindingFlags.DoNotWrapExceptions, null, args, null);
+            }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine(e);
+            }
         }
 
         internal static void AddInvoke(MonoBehaviour target, string method, float delay, float rate)
