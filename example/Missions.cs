@@ -260,13 +260,17 @@ public static partial class Scenes
         return enemy;
     }
 
-    static GameObject BugBot(string name, float health, int coin, string tag)
+    static GameObject StrongBugBot()
     {
-        GameObject enemy = Enemy(name, health, coin, tag: tag, size: 2);
+        GameObject enemy = Engine.Prefab(Enemy("StrongBugBot", 10, 50, size: 2));
         enemy.AddComponent<BugBot>().speed = 3;
         Gun(enemy, true);
         return enemy;
     }
+
+    // a boss's three guns: above, below and between
+    static (EnemyWeapon, EnemyWeapon, EnemyWeapon) Guns(GameObject boss) =>
+        (Gun(boss, false, "Gun1", 0.5f), Gun(boss, false, "Gun2", -0.5f), Gun(boss, false, "Gun3"));
 
     static void Patterns(MissionScript script, int count)
     {
@@ -322,9 +326,7 @@ public static partial class Scenes
             Patterns(script, 2);
             Boss2 boss = Boss(script, "Boss2").AddComponent<Boss2>();
             boss.speed = 3;
-            boss.weapon1 = Gun(boss.gameObject, false, "Gun1", 0.5f);
-            boss.weapon2 = Gun(boss.gameObject, false, "Gun2", -0.5f);
-            boss.weapon3 = Gun(boss.gameObject, false, "Gun3");
+            (boss.weapon1, boss.weapon2, boss.weapon3) = Guns(boss.gameObject);
             return script;
         },
         mission =>
@@ -333,7 +335,7 @@ public static partial class Scenes
             script.enemyCreatingPoints = new List<EnemyCreatingPoint>
             {
                 Point(mission, 0, Spaceship1()), Point(mission, 1, Straight()), Point(mission, 2, Spaceship2()), Point(mission, 3, Spider()),
-                Point(mission, 4, Engine.Prefab(BugBot("StrongBugBot", 10, 50, "enemy"))),
+                Point(mission, 4, StrongBugBot()),
             };
             Patterns(script, 2);
             script.spiderWeb = Obj("SpiderWeb", null, 14, 0, false);
@@ -345,9 +347,7 @@ public static partial class Scenes
             Boss3 boss = Boss(script, "Boss3").AddComponent<Boss3>();
             boss.gameObject.AddComponent<Animator>().SetStates(("Stand", 1), ("GoForward", 1), ("GoBack", 1), ("GoUp", 1), ("GoDown", 1), ("Fire", 1));
             boss.speed = 3;
-            boss.weapon1 = Gun(boss.gameObject, false, "Gun1", 0.5f);
-            boss.weapon2 = Gun(boss.gameObject, false, "Gun2", -0.5f);
-            boss.weapon3 = Gun(boss.gameObject, false, "Gun3");
+            (boss.weapon1, boss.weapon2, boss.weapon3) = Guns(boss.gameObject);
             return script;
         },
         mission =>
@@ -356,7 +356,7 @@ public static partial class Scenes
             script.enemyCreatingPoints = new List<EnemyCreatingPoint>
             {
                 Point(mission, 0, Straight()), Point(mission, 1, Spaceship3()), Point(mission, 2, UpDown(1)), Point(mission, 3, Spaceship1()),
-                Point(mission, 4, Spaceship2()), Point(mission, 5, Spider()), Point(mission, 6, Engine.Prefab(BugBot("StrongBugBot", 10, 50, "enemy"))),
+                Point(mission, 4, Spaceship2()), Point(mission, 5, Spider()), Point(mission, 6, StrongBugBot()),
             };
             Boss4 boss = Boss(script, "Boss4").AddComponent<Boss4>();
             boss.gameObject.AddComponent<Animator>().SetStates(("Fly", 1), ("Attack", 0.5f));

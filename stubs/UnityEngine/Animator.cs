@@ -17,7 +17,7 @@ namespace UnityEngine
 
         public void SetStates(params (string state, float seconds)[] list) => states = new List<(string, float)>(list);
 
-        public string state => states.Count == 0 ? null : states[current].state;
+        string State => states.Count == 0 ? null : states[current].state;
 
         public void SetTrigger(string name)
         {
@@ -28,7 +28,7 @@ namespace UnityEngine
         }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) =>
-            new AnimatorStateInfo { fullPathHash = StringToHash("Base Layer." + state) };
+            new AnimatorStateInfo { fullPathHash = StringToHash("Base Layer." + State) };
 
         public static int StringToHash(string name)
         {

@@ -370,7 +370,7 @@ namespace UnityEngine
                 if (g.GetComponent<Text>() is Text text) line += " text \"" + text.text + "\"";
                 if (g.GetComponent<Image>() is Image image) line += " fill " + image.fillAmount.ToString("0.00", CultureInfo.InvariantCulture);
                 if (g.GetComponent<Button>() is Button button)
-                    line += " button" + (button.interactable ? "" : " disabled") + (Button.current == button ? " selected" : "");
+                    line += " button" + (button.interactable ? "" : " disabled") + (button.selected ? " selected" : "");
                 if (g.components.Any(c => c is AudioSource s && s.isPlaying)) line += " playing";
                 output.WriteLine(line);
             }
