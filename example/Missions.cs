@@ -17,6 +17,7 @@ public static partial class Scenes
         EnemyBolt shot = enemyBolt.AddComponent<EnemyBolt>();
         shot.speed = 10;
         shot.attack = 1;
+        shot.canGoThroughObject = true;
         shot.beDestroyedByPlayerBolt = true;
 
         GameObject root = Obj("GameController");

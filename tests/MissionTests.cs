@@ -117,6 +117,26 @@ public class MissionTests
     }
 
     [Fact]
+    public void PlayerBoltsStopEnemyBoltsAndABossRamKills()
+    {
+        Game.StartQuiet("Mission1", ("health", 1000));
+        GameObject shot = Game.Mission.enemyCreatingPoints[1].enemy.GetComponentInChildren<EnemyWeapon>().shot;
+        GameObject enemyBolt = Game.Spawn(shot, 0, 0);
+        Input.Press("Fire1");
+        Engine.Step(50);
+        Input.Release("Fire1");
+        Assert.False(enemyBolt);
+        Assert.Equal(1000, Game.Health);
+
+        GameObject boss = Game.Mission.boss;
+        boss.transform.position = Game.Player.transform.position;
+        boss.SetActive(true);
+        Engine.Step();
+        Assert.Null(Game.Player);
+        Assert.NotNull(Game.Find("AdMenu"));
+    }
+
+    [Fact]
     public void EnemyFireHurtsWhileItTouches()
     {
         Game.StartQuiet("Mission5");
