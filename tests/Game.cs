@@ -27,11 +27,17 @@ static class Game
 
     static void Launch(string scene, (string key, float value)[] saved)
     {
+        Install(saved);
+        Engine.Start(scene);
+    }
+
+    // a fresh install with these saved values
+    public static void Install(params (string key, float value)[] saved)
+    {
         File.Delete(prefs);
         PlayerPrefs.Path = prefs;
         foreach (var (key, value) in saved) PlayerPrefs.SetFloat(key, value);
         Scenes.Register();
-        Engine.Start(scene);
     }
 
     public static GameObject Find(string name) => Engine.Find(name);
@@ -43,6 +49,21 @@ static class Game
     {
         Assert.True(Engine.Click(name), "no active button " + name);
         Engine.Step();
+    }
+
+    // a click that loads a scene in the background, and the second (50 frames) the load takes
+    public static void Open(string name)
+    {
+        Click(name);
+        Engine.Step(49);
+    }
+
+    // what the player's show prints
+    public static string Shown()
+    {
+        StringWriter output = new StringWriter();
+        Engine.Show(output);
+        return output.ToString();
     }
 
     // a press that lasts one frame

@@ -9,15 +9,22 @@ public class MenuTests
     [Fact]
     public void PlayerReadsTypedCommands()
     {
-        Scenes.Register();
+        Game.Install();
         StringWriter output = new StringWriter();
-        Engine.Run("HomeScene", new StringReader("click Options\nwait 1\nshow\nclick Play\nfly\nclick Back\nclick Quit\nclick Yes\nshow"), output);
-
+        Engine.Run("LevelScene", new StringReader("click Mission2\nwait 50\nshow"), output);
         string shown = output.ToString();
+        Assert.StartsWith("scene LevelScene", shown);
+        Assert.Contains("TotalCoins (0.00, 0.00, 0.00) text \"00000\"", shown);
+        Assert.Contains("Mission2 (0.00, 0.00, 0.00) button disabled", shown);
+        Assert.Contains("QuestionMark2", shown);
+
+        output = new StringWriter();
+        Engine.Run("HomeScene", new StringReader("click Options\nshow\nclick Play\nfly\nclick Back\nclick Quit\nclick Yes\nshow"), output);
+        shown = output.ToString();
         Assert.StartsWith("scene HomeScene", shown);
         Assert.Contains("OptionsMenu (0.00, 0.00, 0.00)", shown);
         Assert.Contains("MusicUp (0.00, 0.00, 0.00) button", shown);
-        Assert.Contains("BackgroundMusic (0.00, 0.00, 0.00) playing", shown);
+        Assert.Contains("BackgroundMusic (0.00, 0.00, 0.00) playing 1.00", shown);
         Assert.Contains("no active button Play", shown);
         Assert.Contains("cannot read: fly", shown);
         Assert.True(Engine.Quit);
@@ -52,7 +59,7 @@ public class MenuTests
         Game.Start("HomeScene");
         Game.Click("Options");
         Game.Click("MusicDown");
-        Assert.Equal(0.8f, Game.Find("BackgroundMusic").GetComponent<AudioSource>().volume, 3);
+        Assert.Contains("BackgroundMusic (0.00, 0.00, 0.00) playing 0.80", Game.Shown());
         Assert.Null(Game.Find("MusicRatio5"));
         Assert.Equal(4, PlayerPrefs.GetInt("music"));
 
@@ -64,12 +71,13 @@ public class MenuTests
         Assert.Equal(0, PlayerPrefs.GetInt("sound"));
         Assert.Null(Game.Find("SoundRatio1"));
         Game.Click("SoundUp");
-        Assert.Equal(0.2f, AudioListener.volume, 3);
+        Assert.Contains("BackgroundMusic (0.00, 0.00, 0.00) playing 0.16", Game.Shown());
         Assert.NotNull(Game.Find("SoundRatio1"));
         Assert.Null(Game.Find("SoundRatio2"));
 
         Engine.Start("HomeScene");
         Engine.Step();
+        Assert.Equal(0.2f, AudioListener.volume, 3);
         Game.Click("Options");
         Assert.NotNull(Game.Find("MusicRatio4"));
         Assert.Null(Game.Find("MusicRatio5"));
@@ -104,13 +112,16 @@ public class MenuTests
         Assert.NotNull(Game.Find("QuestionMark2"));
         Assert.Null(Game.Find("Detail2"));
 
-        Game.Click("Mission2");
-        Engine.Step();
-        Assert.Equal("LevelScene", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
-
         Engine.Click("Mission3");
         Assert.Equal("Loading", Game.Text("Loading"));
         Assert.Null(Game.Find("Menu"));
+        foreach (string text in new[] { "Loading.", "Loading..", "Loading..." })
+        {
+            Engine.Step(10);
+            Assert.Equal(text, Game.Text("Loading"));
+        }
+        Engine.Step(19);
+        Assert.Equal("LevelScene", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
         Engine.Step();
         Assert.Equal("Mission3", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
     }

@@ -331,7 +331,7 @@ public class MissionTests
             }
             Assert.Null(Game.Player);
             Assert.NotNull(Game.Find("GameOverMenu"));
-            Game.Click("Retry");
+            Game.Open("Retry");
             Game.Quiet();
             Engine.Step();
         }
@@ -344,8 +344,8 @@ public class MissionTests
     public void WinningSavesUnlocksAndReports()
     {
         Game.Start("HomeScene", ("health", 1000), ("bolt_level", 2));
-        Game.Click("Play");
-        Game.Click("Mission1");
+        Game.Open("Play");
+        Game.Open("Mission1");
         Game.Quiet();
         Engine.Step();
         GameObject boss = Game.Mission.boss;
@@ -363,14 +363,14 @@ public class MissionTests
         Assert.Equal(coins + 100, PlayerPrefs.GetInt("all_coin_amount"));
         Assert.Null(Game.Player);
 
-        Game.Click("Next");
+        Game.Open("Next");
         Engine.Step();
         Game.Click("Pause");
         Game.Click("Home");
         Engine.Step();
         Assert.Null(Game.Find("QuestionMark2"));
         Assert.True(Game.Find("Mission2").GetComponent<Button>().interactable);
-        Game.Click("Back");
+        Game.Open("Back");
         Engine.Step();
         Assert.Contains("achievement achievement_mission_1: 100%", Game.Printed(() => Game.Click("Achievements")));
         Assert.Contains("leaderboard leaderboard_mission_1: " + (coins + 100), Game.Printed(() => Game.Click("Leaderboard")));
@@ -398,7 +398,7 @@ public class MissionTests
         Assert.Equal("LevelScene", SceneManager.GetActiveScene().name);
         Assert.Equal(1, Time.timeScale);
 
-        Game.Click("Mission1");
+        Game.Open("Mission1");
         Game.Quiet();
         Engine.Step();
         Game.Shoot(1);

@@ -29,6 +29,8 @@ namespace UnityEngine
         static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
         static HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
         static string pendingScene;
+        static long frame, pendingFrame;
+        static bool fresh;
         static long invokeCount;
         static bool building;
         internal static string activeScene;
@@ -62,10 +64,12 @@ namespace UnityEngine
             Load(scene);
         }
 
-        internal static void RequestLoad(string scene)
+        // the scene replaces the running one at the end of the frame that is that many frames on
+        internal static void RequestLoad(string scene, int frames = 0)
         {
             if (!scenes.ContainsKey(scene)) throw new ArgumentException("no scene named " + scene);
             pendingScene = scene;
+            pendingFrame = frame + frames;
         }
 
         static void Load(string scene)
@@ -79,6 +83,7 @@ namespace UnityEngine
             contacts.Clear();
             Button.current = null;
             activeScene = scene;
+            fresh = true;
             building = true;
             scenes[scene]();
             building = false;
@@ -92,6 +97,8 @@ namespace UnityEngine
             {
                 Input.NextFrame();
                 Time.now += Time.deltaTime;
+                fresh = false;
+                frame++;
                 foreach (Behaviour b in Behaviours())
                     if (!b.started && b.gameObject.Live)
                     {
@@ -111,7 +118,7 @@ namespace UnityEngine
                         doomed.Remove(d);
                         Remove(d.obj);
                     }
-                if (pendingScene != null) Load(pendingScene);
+                if (pendingScene != null && frame >= pendingFrame) Load(pendingScene);
             }
         }
 
@@ -316,13 +323,16 @@ namespace UnityEngine
             return true;
         }
 
-        // the player: loads the scene, then runs the typed commands until the input ends or the game quits
+        // the player: loads the scene, then runs the typed commands until the input ends or the game quits;
+        // a scene that has been loaded runs its first frame before the next command is read
         public static void Run(string scene, TextReader input, TextWriter output)
         {
             Start(scene);
-            string line;
-            while (!quit && (line = input.ReadLine()) != null)
+            while (true)
             {
+                while (fresh && !quit) Step();
+                string line;
+                if (quit || (line = input.ReadLine()) == null) return;
                 string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
                 if (w.Length == 0) continue;
                 bool done = true;
@@ -371,7 +381,9 @@ namespace UnityEngine
                 if (g.GetComponent<Image>() is Image image) line += " fill " + image.fillAmount.ToString("0.00", CultureInfo.InvariantCulture);
                 if (g.GetComponent<Button>() is Button button)
                     line += " button" + (button.interactable ? "" : " disabled") + (button.selected ? " selected" : "");
-                if (g.components.Any(c => c is AudioSource s && s.isPlaying)) line += " playing";
+                foreach (Component c in g.components)
+                    if (c is AudioSource s && s.isPlaying)
+                        line += " playing " + (s.volume * AudioListener.volume).ToString("0.00", CultureInfo.InvariantCulture);
                 output.WriteLine(line);
             }
         }

@@ -1,4 +1,5 @@
-// Stand-in for Unity's SceneManager: a load happens at the end of the frame, from the scenes the host registered.
+// Stand-in for Unity's SceneManager: from the scenes the host registered, LoadScene loads at the end of the frame,
+// LoadSceneAsync one second (50 frames) later while the old scene runs on.
 namespace UnityEngine.SceneManagement
 {
     public struct Scene
@@ -12,6 +13,6 @@ namespace UnityEngine.SceneManagement
 
         public static void LoadScene(string sceneName) => Engine.RequestLoad(sceneName);
 
-        public static void LoadSceneAsync(string sceneName) => Engine.RequestLoad(sceneName);
+        public static void LoadSceneAsync(string sceneName) => Engine.RequestLoad(sceneName, 50);
     }
 }
