@@ -19,7 +19,7 @@ public class MenuTests
         Assert.Contains("QuestionMark2", shown);
 
         output = new StringWriter();
-        Engine.Run("HomeScene", new StringReader("click Options\nshow\nclick Play\nfly\nclick Back\nclick Quit\nclick Yes\nshow"), output);
+        Engine.Run("HomeScene", new StringReader("click Options\nclick MusicUp\nshow\nclick Play\nfly\nclick Back\nclick Quit\nclick Yes\nshow"), output);
         shown = output.ToString();
         Assert.StartsWith("scene HomeScene", shown);
         Assert.Contains("OptionsMenu (0.00, 0.00, 0.00)", shown);

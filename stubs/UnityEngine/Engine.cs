@@ -324,7 +324,7 @@ namespace UnityEngine
         }
 
         // the player: loads the scene, then runs the typed commands until the input ends or the game quits;
-        // a scene that has been loaded runs its first frame before the next command is read
+        // a scene that has been loaded runs its first frame before the next command is read, and a click is the input of a frame
         public static void Run(string scene, TextReader input, TextWriter output)
         {
             Start(scene);
@@ -359,6 +359,7 @@ namespace UnityEngine
                         break;
                     case "click" when w.Length == 2:
                         if (!Click(w[1])) output.WriteLine("no active button " + w[1]);
+                        Step();
                         break;
                     case "show" when w.Length == 1:
                         Show(output);
