@@ -276,12 +276,12 @@ public class GameController : MonoBehaviour {
 
 		case ShowResult.Skipped:
 			//if the user skipped the ad
-			ShowGameOverMenu();
+			CloseAdMenu();
 			break;
 
 		case ShowResult.Failed:
 			//if the ad failed
-			ShowGameOverMenu();
+			CloseAdMenu();
 			break;
 		}
 	}

@@ -331,11 +331,12 @@ public class MissionTests
             }
             Assert.Null(Game.Player);
             Assert.NotNull(Game.Find("GameOverMenu"));
+            Assert.True(Playing("GameOverMusic"));
             Game.Open("Retry");
             Game.Quiet();
             Engine.Step();
         }
-        Assert.Equal(10, PlayerPrefs.GetInt("all_coin_amount"));
+        Assert.Equal(30, PlayerPrefs.GetInt("all_coin_amount"));
         Assert.Equal("Mission1", SceneManager.GetActiveScene().name);
         Assert.NotNull(Game.Player);
     }
