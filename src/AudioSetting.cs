@@ -32,7 +32,7 @@ public class AudioSetting : MonoBehaviour
         {
             audioPercent--;
             ratioImages[audioPercent].SetActive(false);
-            UpdateVolumn();
+            UpdateVolume();
         }
     }
     public void Up()
@@ -41,11 +41,11 @@ public class AudioSetting : MonoBehaviour
         {
             ratioImages[audioPercent].SetActive(true);
             audioPercent++;
-            UpdateVolumn();
+            UpdateVolume();
         }
     }
 
-    public void UpdateVolumn()
+    public void UpdateVolume()
     {
         if (isBackgroundMusic)
         {

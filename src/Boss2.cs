@@ -7,7 +7,7 @@ public class Boss2 : MonoBehaviour
 	public EnemyWeapon weapon2;
 	public EnemyWeapon weapon3;
 	private Rigidbody rigidBody;
-	private EnemyHealth emenyHealth;
+	private EnemyHealth enemyHealth;
 
 	//状態
 	enum State
@@ -23,14 +23,14 @@ public class Boss2 : MonoBehaviour
 	}
 	private State state;
 	//射撃後の強制待機時間
-	private const float SPECIAL_SHOT_WATING_TIME = 1.0f;
+	private const float SPECIAL_SHOT_WAITING_TIME = 1.0f;
 	private float currentSpecialShotWaitingTime = 0;	//現在の強制待機時間を保持
 
 	// Start is called before the first frame update
 	void Start()
 	{
 		rigidBody = GetComponent<Rigidbody>();
-		emenyHealth = GetComponent<EnemyHealth>();
+		enemyHealth = GetComponent<EnemyHealth>();
 	}
 
 	// Update is called once per frame
@@ -41,7 +41,7 @@ public class Boss2 : MonoBehaviour
 
 	void FixedUpdate()
 	{
-		if (emenyHealth.IsDestroyed())
+		if (enemyHealth.IsDestroyed())
 		{
 			return;
 		}
@@ -53,15 +53,15 @@ public class Boss2 : MonoBehaviour
 				break;
 
 			case State.SHOTING:
-				UpdateShoting();
+				UpdateShooting();
 				break;
 
 			case State.WAITING_AFTER_SHOT:
-				UpdateWatingAfterShot();
+				UpdateWaitingAfterShot();
 				break;
 
 			case State.WAITING_AFTER_SHOT_SPECIALLY:
-				UpdateWatingAfterShotSpecially();
+				UpdateWaitingAfterShotSpecially();
 				break;
 
 			case State.UP:
@@ -117,7 +117,7 @@ public class Boss2 : MonoBehaviour
 	}
 
 	//射撃時の行動
-	void UpdateShoting()
+	void UpdateShooting()
 	{
 		if (Random.Range(0, 3) == 0)
 		{
@@ -135,7 +135,7 @@ public class Boss2 : MonoBehaviour
 	}
 
 	//射撃後の待機
-	void UpdateWatingAfterShot()
+	void UpdateWaitingAfterShot()
 	{
 		//生成された弾がなくなったら
 		if (weapon1.FinishedFiring() && weapon2.FinishedFiring())
@@ -161,11 +161,11 @@ public class Boss2 : MonoBehaviour
 	}
 
 	//自機狙い射撃後の待機
-	void UpdateWatingAfterShotSpecially()
+	void UpdateWaitingAfterShotSpecially()
 	{
 		//一定時間経過したら射撃行動に変更
 		currentSpecialShotWaitingTime += Time.fixedDeltaTime;
-		if (currentSpecialShotWaitingTime >= SPECIAL_SHOT_WATING_TIME)
+		if (currentSpecialShotWaitingTime >= SPECIAL_SHOT_WAITING_TIME)
 		{
 			currentSpecialShotWaitingTime = 0;
 			state = State.WAITING_AFTER_SHOT;

@@ -10,7 +10,7 @@ public class Boss4 : MonoBehaviour
 	public EnemyWeapon specialWeapon;
 	public GameObject fire;
 	private Rigidbody rigidBody;
-	private EnemyHealth emenyHealth;
+	private EnemyHealth enemyHealth;
 	private Animator animator;
 
 	//状態
@@ -28,17 +28,17 @@ public class Boss4 : MonoBehaviour
 	}
 	private State state;
 	//射撃後の強制待機時間
-	private const float SPECIAL_SHOT_WATING_TIME = 2.0f;
+	private const float SPECIAL_SHOT_WAITING_TIME = 2.0f;
 	private float currentSpecialShotWaitingTime = 0;	//現在の強制待機時間を保持
 	//前方再生成前の強制待機時間
-	private const float PREPARE_FORWARD_WATING_TIME = 0.5f;
+	private const float PREPARE_FORWARD_WAITING_TIME = 0.5f;
 	private float currentPrepareForwardWaitingTime = 0;	//現在の強制待機時間を保持
 
 	// Start is called before the first frame update
 	void Start()
 	{
 		rigidBody = GetComponent<Rigidbody>();
-		emenyHealth = GetComponent<EnemyHealth>();
+		enemyHealth = GetComponent<EnemyHealth>();
 		animator = GetComponent<Animator>();
 	}
 
@@ -50,7 +50,7 @@ public class Boss4 : MonoBehaviour
 
 	void FixedUpdate()
 	{
-		if (emenyHealth.IsDestroyed())
+		if (enemyHealth.IsDestroyed())
 		{
 			return;
 		}
@@ -62,15 +62,15 @@ public class Boss4 : MonoBehaviour
 				break;
 
 			case State.SHOTING:
-				UpdateShoting();
+				UpdateShooting();
 				break;
 
 			case State.WAITING_AFTER_SHOT:
-				UpdateWatingAfterShot();
+				UpdateWaitingAfterShot();
 				break;
 
 			case State.WAITING_AFTER_SHOT_SPECIALLY:
-				UpdateWatingAfterShotSpecially();
+				UpdateWaitingAfterShotSpecially();
 				break;
 
 			case State.UP:
@@ -130,7 +130,7 @@ public class Boss4 : MonoBehaviour
 	}
 
 	//射撃時の行動
-	void UpdateShoting()
+	void UpdateShooting()
 	{
 		animator.SetTrigger("Attack");
 
@@ -147,7 +147,7 @@ public class Boss4 : MonoBehaviour
 	}
 
 	//射撃後の待機
-	void UpdateWatingAfterShot()
+	void UpdateWaitingAfterShot()
 	{
 		//ランダムで上昇、下降、前進のいずれかする
 		int r = Random.Range(0, 4);
@@ -281,11 +281,11 @@ public class Boss4 : MonoBehaviour
 	}
 
 	//自機狙い射撃後の待機
-	void UpdateWatingAfterShotSpecially()
+	void UpdateWaitingAfterShotSpecially()
 	{
 		//一定時間経過したら射撃行動に変更
 		currentSpecialShotWaitingTime += Time.fixedDeltaTime;
-		if (currentSpecialShotWaitingTime >= SPECIAL_SHOT_WATING_TIME)
+		if (currentSpecialShotWaitingTime >= SPECIAL_SHOT_WAITING_TIME)
 		{
 			currentSpecialShotWaitingTime = 0;
 			state = State.WAITING_AFTER_SHOT;
@@ -297,7 +297,7 @@ public class Boss4 : MonoBehaviour
 	{
 		//一定時間経過したら前進行動に変更
 		currentPrepareForwardWaitingTime += Time.fixedDeltaTime;
-		if (currentPrepareForwardWaitingTime >= PREPARE_FORWARD_WATING_TIME)
+		if (currentPrepareForwardWaitingTime >= PREPARE_FORWARD_WAITING_TIME)
 		{
 			currentPrepareForwardWaitingTime = 0;
 			state = State.FORWARD;

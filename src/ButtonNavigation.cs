@@ -4,22 +4,22 @@ using UnityEngine.UI;
 public class ButtonNavigation : MonoBehaviour
 {
     public Button firstSelectedButton;
-    private bool isWatting = true;
+    private bool isWaiting = true;
 
     private void Update()
     {
-        if (isWatting)
+        if (isWaiting)
         {
             if (Input.GetButtonDown("Horizontal") ||  Input.GetButtonDown("Vertical"))
             {
                 //Check if an arrow key is pressed first
-                isWatting = false;
+                isWaiting = false;
                 firstSelectedButton.Select();
             }
         }
     }
     private void OnDisable()
     {
-        isWatting = true;
+        isWaiting = true;
     }
 }

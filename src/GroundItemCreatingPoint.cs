@@ -27,7 +27,7 @@ public class GroundItemCreatingPoint : MonoBehaviour {
 	}
 
 	//from now on only the items without an enemy are created
-	public void SwithToNoEnemyMode () {
+	public void SwitchToNoEnemyMode () {
 		noEnemyMode = true;
 	}
 }

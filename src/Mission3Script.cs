@@ -97,7 +97,7 @@ public class Mission3Script : MissionScript {
 
 			wave.WaveState = Wave.State.RUNNING;
 
-			groundItemCreatingPoint.SwithToNoEnemyMode ();
+			groundItemCreatingPoint.SwitchToNoEnemyMode ();
 			DestroyAllGroundItems();
 		}
 		else if(wave.WaveState == Wave.State.RUNNING) {

@@ -71,7 +71,7 @@ public class MissionScript : MonoBehaviour {
     {
         if (wave.WaveState == Wave.State.BEFORE_STARTING)
         {
-            groundItemCreatingPoint.SwithToNoEnemyMode();
+            groundItemCreatingPoint.SwitchToNoEnemyMode();
             boss.SetActive(true);
             wave.WaveState = Wave.State.RUNNING;
         }

@@ -64,12 +64,12 @@ public class PlayerWeaponManager: MonoBehaviour
 
     public void FireSpecialWeapon()
     {
-        PlayerWeapon speacialWeapon = speacialWeapons[specialWeaponLevel];
-        if (speacialWeapon.mana <= mana)
+        PlayerWeapon specialWeapon = speacialWeapons[specialWeaponLevel];
+        if (specialWeapon.mana <= mana)
         {
-            if(speacialWeapon.Fire())
+            if(specialWeapon.Fire())
             {
-                mana -= speacialWeapon.mana;
+                mana -= specialWeapon.mana;
                 manaBar.UpdateHealth(mana, maxMana);
             }
         }
