@@ -5,8 +5,8 @@ public class CoinViewer : MonoBehaviour
 {
     public Text coinAmount;
 
-    public void UpdateCoinAmount(int countAmount)
+    public void UpdateCoinAmount(int amount)
     {
-        coinAmount.text = countAmount.ToString("0000");
+        coinAmount.text = amount.ToString("0000");
     }
 }

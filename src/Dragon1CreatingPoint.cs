@@ -23,9 +23,9 @@ public class Dragon1CreatingPoint : MonoBehaviour
   //ドラゴンの頭を生成する
   void Create()
   {
-    GameObject bug = Instantiate(head, transform.position, head.transform.rotation);
-    position = new Vector3(bug.transform.position.x, Random.Range(minHeight, maxHeight), bug.transform.position.z);
-    bug.transform.position = position;
+    GameObject dragonHead = Instantiate(head, transform.position, head.transform.rotation);
+    position = new Vector3(dragonHead.transform.position.x, Random.Range(minHeight, maxHeight), dragonHead.transform.position.z);
+    dragonHead.transform.position = position;
 
     dragonLength = Random.Range(3, 6);
 
@@ -44,8 +44,8 @@ public class Dragon1CreatingPoint : MonoBehaviour
   //身体生成（１体ずつ）
   void CreateBody()
   {
-    GameObject bug = Instantiate(body, transform.position, body.transform.rotation);
-    bug.transform.position = position;
+    GameObject dragonBody = Instantiate(body, transform.position, body.transform.rotation);
+    dragonBody.transform.position = position;
     count++;
     if (count == dragonLength)
     {
