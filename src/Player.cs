@@ -74,7 +74,7 @@ public class Player : MonoBehaviour
         rb.useGravity = false;
         rb.MovePosition(Vector3.MoveTowards(rb.position, moveTargetAfterWin, Time.fixedDeltaTime * 10));
 
-        if (rb.position.x >= 12)
+        if (rb.position.x >= moveTargetAfterWin.x)
         {
             gameObject.SetActive(false);
         }
