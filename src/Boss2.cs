@@ -178,9 +178,8 @@ public class Boss2 : MonoBehaviour
 		//画面中央から上部に来るまで
 		if (rigidBody.transform.position.y < 2)
 		{
-			Vector3 pos;
 			rigidBody.velocity = Vector3.zero;
-			pos = rigidBody.position;
+			Vector3 pos = rigidBody.position;
 			pos.x = Mathf.Clamp(pos.x, 5.5f, 6.5f);
 			rigidBody.MovePosition(pos + speed * Time.fixedDeltaTime * Vector3.up);
 
@@ -198,9 +197,8 @@ public class Boss2 : MonoBehaviour
 		//下部から画面中央に来るまで
 		if (rigidBody.transform.position.y > -4.5f)
 		{
-			Vector3 pos;
 			rigidBody.velocity = Vector3.zero;
-			pos = rigidBody.position;
+			Vector3 pos = rigidBody.position;
 			pos.x = Mathf.Clamp(pos.x, 5.5f, 6.5f);
 			rigidBody.MovePosition(pos + speed * Time.fixedDeltaTime * Vector3.down);
 

@@ -188,9 +188,8 @@ public class Boss3 : MonoBehaviour
 		//画面中央から上部に来るまで
 		if (rigidBody.transform.position.y < 2)
 		{
-			Vector3 pos;
 			rigidBody.velocity = Vector3.zero;
-			pos = rigidBody.position;
+			Vector3 pos = rigidBody.position;
 			pos.x = Mathf.Clamp(pos.x, 3.5f, 4.5f);
 			rigidBody.MovePosition(pos + speed * Time.fixedDeltaTime * Vector3.up);
 
@@ -209,9 +208,8 @@ public class Boss3 : MonoBehaviour
 		//下部から画面中央に来るまで
 		if (rigidBody.transform.position.y > -4.5f)
 		{
-			Vector3 pos;
 			rigidBody.velocity = Vector3.zero;
-			pos = rigidBody.position;
+			Vector3 pos = rigidBody.position;
 			pos.x = Mathf.Clamp(pos.x, 5.5f, 6.5f);
 			rigidBody.MovePosition(pos + speed * Time.fixedDeltaTime * Vector3.down);
 

@@ -20,7 +20,7 @@ public class EnemyCreatingPoint : MonoBehaviour {
 	
 	void CreateEnemy()
 	{
-		GameObject newEnemy = (GameObject)Instantiate(enemy, transform.position, enemy.transform.rotation);
+		GameObject newEnemy = Instantiate(enemy, transform.position, enemy.transform.rotation);
 		if (rangdomHeight)
 		{
 			newEnemy.transform.position = new Vector3(newEnemy.transform.position.x, Random.Range(minHeight, maxHeight), newEnemy.transform.position.z);
@@ -40,7 +40,7 @@ public class EnemyCreatingPoint : MonoBehaviour {
 
 	public void CreateAEnemy()
 	{
-		GameObject newEnemy = (GameObject)Instantiate(enemy, transform.position, enemy.transform.rotation);
+		GameObject newEnemy = Instantiate(enemy, transform.position, enemy.transform.rotation);
 		if (rangdomHeight)
 		{
 			newEnemy.transform.position = new Vector3(newEnemy.transform.position.x, Random.Range(minHeight, maxHeight), newEnemy.transform.position.z);

@@ -265,7 +265,7 @@ public class GameController : MonoBehaviour {
 			player.GetComponent<PlayerHealth>().Init();
 
             //stop the player from getting hurt
-            player.gameObject.GetComponent<Collider>().enabled = false;
+            player.GetComponent<Collider>().enabled = false;
 			player.SetActive(true);
 			
 			pauseButton.SetActive(true);
@@ -287,6 +287,6 @@ public class GameController : MonoBehaviour {
 	}
 
 	private void EnablePlayerCollider() {
-		player.gameObject.GetComponent<Collider>().enabled = true;
+		player.GetComponent<Collider>().enabled = true;
 	}
 }
